@@ -1228,9 +1228,9 @@ namespace resize
             txbThreshold.FontSpec.Size = 14;
             txbThreshold.Location.X = 0.95;
             txbThreshold.Location.Y = 0.06;
-            // AxisFraction places the text at 95 % across and 6 % down the chart area, anchored by
+            // ChartFraction places the text at 95 % across and 6 % down the chart area, anchored by
             // its top-right corner.
-            txbThreshold.Location.CoordinateFrame = CoordType.AxisFraction;
+            txbThreshold.Location.CoordinateFrame = CoordType.ChartFraction;
             txbThreshold.FontSpec.StringAlignment = System.Drawing.StringAlignment.Near;
             // The Y range reaches 5 units past the lower of the low alarm and the minimum reading,
             // and past the higher of the high alarm and the maximum. Low alarm -10, minimum 2,
