@@ -749,10 +749,10 @@ namespace resize
                             return;
                         }
                         listReceiveData.Clear();
-                        // Remaining time = free bytes from the stop address to 0x020000 × the
-                        // interval just sent (bytes 6-7). Stop 0x010000 with 10 s: 65536 × 10 =
-                        // 655360 s = 7 days 14 h 2 min 40 s.
-                        ulong stopTime = (ulong)(0x020000 - uiStopAddress) * (ulong)(btSendData[6] + btSendData[7] * 256);
+                        // Remaining time = free bytes from the stop address to 0x020000 / 2 bytes a
+                        // reading × the interval just sent (bytes 6-7). Stop 0x010000 with 10 s:
+                        // 32768 × 10 = 327680 s = 3 days 19 h 1 min 20 s.
+                        ulong stopTime = (ulong)(0x020000 - uiStopAddress) / 2 * (ulong)(btSendData[6] + btSendData[7] * 256);
                         int day = (int)(stopTime / 86400);
                         int time = (int)(stopTime % 86400); //Total second data
                         TimeSpan second = new TimeSpan(0, 0, time);
@@ -1775,7 +1775,7 @@ namespace resize
             if (result == DialogResult.Yes)
             {
                 File.Delete(strSelectedFile);
-                tvwFileList.Nodes.Remove(tndSelected);
+                tndSelected.Remove();
             }
         }
 
@@ -1970,7 +1970,7 @@ namespace resize
             dgvRecordGroup.Visible = false;
             tlpSearch.Visible = false;
             tsrlblPanel1Caption.Text = "Configuration";
-            dtConfiguration.Text = DateTime.Now.ToString();
+            dtConfiguration.Value = DateTime.Now;
             // Fields are filled from the device values only until a configuration has been
             // accepted; after that the last typed values stay.
             if (!bConfigurationSuccess)
