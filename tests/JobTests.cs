@@ -15,11 +15,16 @@ namespace resize.Tests
         [Fact]
         public void StartShowsTheIdleWindowAndCreatesTheRecordsFolder()
         {
+            string records = Path.Combine(Application.StartupPath, "src");
+            if (Directory.Exists(records))
+            {
+                Directory.Delete(records, true);
+            }
             using (Session session = new Session())
             {
                 Assert.Equal("Data Logger-T", session.Form.Text);
                 Assert.Equal("No device detected", session.Status("tsrlblCurrentStatus"));
-                Assert.True(Directory.Exists(session.Get<string>("strRawPath")));
+                Assert.True(Directory.Exists(records));
                 Assert.Equal("Data Records", session.Get<TreeView>("tvwFileList").Nodes[0].Text);
             }
         }
