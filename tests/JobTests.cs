@@ -112,7 +112,7 @@ namespace resize.Tests
             {
                 string strRawPath = session.Get<string>("strRawPath");
                 string opened = Path.Combine(Path.GetTempPath(), "opened.bribevik");
-                File.WriteAllText(opened, String.Concat(Memory.Sample().Select(data => data + ",")));
+                File.WriteAllText(opened, Memory.Raw(Memory.Sample()));
                 session.PickedPath = opened;
                 session.Call("tsrbtnOpen_Click");
                 session.WaitShown();

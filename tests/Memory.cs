@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace resize.Tests
 {
@@ -45,6 +46,12 @@ namespace resize.Tests
                 all.AddRange(packet);
             }
             return all.ToArray();
+        }
+
+        /// <summary>The memory as a .bribevik file holds it: decimal bytes, each followed by a comma.</summary>
+        public static string Raw(byte[] memory)
+        {
+            return String.Concat(memory.Select(data => data + ","));
         }
 
         /// <summary>Two groups in Celsius, alarms 30.0 and -5.0; the first spans midnight.</summary>

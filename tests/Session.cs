@@ -44,7 +44,7 @@ namespace resize.Tests
 
         public void WriteMemory(byte[] memory)
         {
-            File.WriteAllText(MemoryPath, String.Concat(memory.Select(data => data + ",")));
+            File.WriteAllText(MemoryPath, Memory.Raw(memory));
         }
 
         public byte[] ReadMemory()
