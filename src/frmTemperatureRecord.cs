@@ -806,30 +806,19 @@ namespace resize
                 zgcRecordCurve.Visible = true;
                 // Display always starts with the first group.
                 dgvRecordGroup.DataSource = dsRecordSet.Tables[iCurrentSheet];
-                dgvRecordGroup.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader;
-                dgvRecordGroup.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader;
-                // set sotmode to none and set column heads text wrapping to false
-                for (byte i = 0; i < dgvRecordGroup.Columns.Count; i++)
+                GridColumnsInitialise();
+                // Closing the form can take the window away while the thread still posts to it;
+                // the thread then just ends.
+                Thread threadChangeStatus = new Thread(() =>
                 {
-                    // Sorting stays off because the date search uses No. - 1 as the grid row index
-                    // and the hover tip uses the curve point index as the row index; a sorted grid
-                    // would no longer match either.
-                    dgvRecordGroup.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
-                }
-                dgvRecordGroup.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                dgvRecordGroup.RowsDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                // Only the column for the current unit is shown; both columns stay in the table.
-                if (bRecordUnit == true)
-                {
-                    dgvRecordGroup.Columns[3].Visible = false;
-                    dgvRecordGroup.Columns[4].Visible = true;
-                }
-                else
-                {
-                    dgvRecordGroup.Columns[3].Visible = true;
-                    dgvRecordGroup.Columns[4].Visible = false;
-                }
-                Thread threadChangeStatus = new Thread(this.StatusUpdate);
+                    try
+                    {
+                        StatusUpdate();
+                    }
+                    catch (InvalidOperationException) when (IsDisposed || Disposing)
+                    {
+                    }
+                });
                 threadChangeStatus.IsBackground = true;
                 // The flag must be true before the thread starts, or StatusUpdate's loop exits at
                 // once.
@@ -865,6 +854,36 @@ namespace resize
                 zgcRecordCurve.GraphPane.CurveList["High Temperature Alarm"].IsVisible = true;
                 // Curve painting runs on the thread pool and posts its UI changes back.
                 ThreadPool.QueueUserWorkItem(new WaitCallback(PaintCurve), null);
+            }
+        }
+
+        /// <summary>
+        /// Set up the grid columns of the shown group; a new DataSource may bring new columns.
+        /// </summary>
+        private void GridColumnsInitialise()
+        {
+            dgvRecordGroup.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader;
+            dgvRecordGroup.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader;
+            // set sotmode to none and set column heads text wrapping to false
+            for (byte i = 0; i < dgvRecordGroup.Columns.Count; i++)
+            {
+                // Sorting stays off because the date search uses No. - 1 as the grid row index
+                // and the hover tip uses the curve point index as the row index; a sorted grid
+                // would no longer match either.
+                dgvRecordGroup.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+            dgvRecordGroup.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dgvRecordGroup.RowsDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            // Only the column for the current unit is shown; both columns stay in the table.
+            if (bRecordUnit == true)
+            {
+                dgvRecordGroup.Columns[3].Visible = false;
+                dgvRecordGroup.Columns[4].Visible = true;
+            }
+            else
+            {
+                dgvRecordGroup.Columns[3].Visible = true;
+                dgvRecordGroup.Columns[4].Visible = false;
             }
         }
 
@@ -1279,6 +1298,7 @@ namespace resize
             // switching.
             zgcRecordCurve.GraphPane.GraphObjList.Clear();
             dgvRecordGroup.DataSource = dsRecordSet.Tables[iCurrentSheet];
+            GridColumnsInitialise();
             // Stays disabled until PaintCurve clears bPaintProcess and StatusUpdate enables it, so
             // no second paint of the shared point lists starts meanwhile.
             tsrbtnSwitch.Enabled = false;
@@ -1932,6 +1952,15 @@ namespace resize
             zgcRecordCurve.Refresh();
         }
         /// <summary>
+        /// Closing validates the shown boxes only. Mono's close validates every child, so the
+        /// boxes of the hidden configuration panel would complain; Windows' validates the focused
+        /// box, which is never on a hidden panel.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return ValidateChildren(ValidationConstraints.Selectable | ValidationConstraints.Visible);
+        }
+        /// <summary>
         /// Form closing alert.
         /// </summary>
         private void frmTemperatureRecord_FormClosing(object sender, FormClosingEventArgs e)
@@ -1944,7 +1973,7 @@ namespace resize
                    MessageBoxDefaultButton.Button2);
             if (result == DialogResult.Yes)
             {
-                // Ends the status thread's loop before the form goes away.
+                // Ends the status thread's loop.
                 bSheetStatus = false;
                 e.Cancel = false;
             }
@@ -2057,6 +2086,7 @@ namespace resize
                 }
                 zgcRecordCurve.GraphPane.GraphObjList.Clear();
                 dgvRecordGroup.DataSource = dsRecordSet.Tables[iCurrentSheet];
+                GridColumnsInitialise();
                 if (bSearchSuccess)
                 {
                     string strTimeIndex = dtpSearch.Value.ToString("yyyy-MM-dd");

@@ -243,6 +243,7 @@ namespace resize.Tests
                 session.WaitFor(() => session.Status("tsrlblCurrentSheet") == "Current Group: 2");
                 Assert.Equal(4, session.Grid.Rows.Count);
                 Assert.Contains("No.2 Group Data", session.Pane.Title.Text);
+                AssertColumnsAsAfterStart(session);
                 session.Call("tsrbtnSwitch_Click");
                 session.WaitShown();
                 session.WaitFor(() => session.Status("tsrlblCurrentSheet") == "Current Group: 1");
@@ -265,6 +266,16 @@ namespace resize.Tests
             }
         }
 
+        /// <summary>Only the Celsius column shown, Date and Time sized to their text, no column sortable.</summary>
+        static void AssertColumnsAsAfterStart(Session session)
+        {
+            DataGridViewColumn[] columns = session.Grid.Columns.Cast<DataGridViewColumn>().ToArray();
+            Assert.Equal(new[] { "No.", "Date", "Time", "Temp(ºC)" }, columns.Where(column => column.Visible).Select(column => column.HeaderText));
+            Assert.Equal(DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader, columns[1].AutoSizeMode);
+            Assert.Equal(DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader, columns[2].AutoSizeMode);
+            Assert.All(columns, column => Assert.Equal(DataGridViewColumnSortMode.NotSortable, column.SortMode));
+        }
+
         [Fact]
         public void SearchListsGroupsAndShowsThePickedOne()
         {
@@ -284,6 +295,7 @@ namespace resize.Tests
                 session.WaitShown();
                 session.WaitFor(() => session.Status("tsrlblCurrentSheet") == "Current Group: 2");
                 Assert.Equal(4, session.Grid.SelectedRows.Count);
+                AssertColumnsAsAfterStart(session);
                 Assert.Equal(4, session.Pane.CurveList["Temperature Records"].Points.Count);
             }
         }
@@ -327,15 +339,18 @@ namespace resize.Tests
         [Fact]
         public void ExitAsksFirst()
         {
-            using (Session session = new Session())
+            using (Session session = new Session(Memory.Sample()))
             {
+                session.Download();
                 session.Replies["Determine to exit?"] = DialogResult.No;
                 session.Form.Close();
                 Assert.True(session.Form.Visible);
                 session.Replies["Determine to exit?"] = DialogResult.Yes;
                 session.Form.Close();
                 session.WaitFor(() => session.Form.IsDisposed);
-                Assert.Equal(2, session.Messages.Count(text => text == "Determine to exit?"));
+                // The status thread's last post, which must not throw once the window is gone.
+                session.Pump(500);
+                Assert.Equal(new[] { "Determine to exit?", "Determine to exit?" }, session.Messages);
             }
         }
     }
