@@ -29,7 +29,7 @@ namespace resize
         /// </summary>
         int iHidPacketSize = 0;
         /// <summary>
-        /// The syn of the UI and HID device.
+        /// The syn of the UI and HID device; curve paints take it in turn.
         /// </summary>
         static object o = new object();
         /// <summary>
@@ -151,6 +151,10 @@ namespace resize
         /// Sheet switch flag.
         /// </summary>
         bool bSheetStatus = false;
+        /// <summary>
+        /// The status thread of the data shown now.
+        /// </summary>
+        Thread threadChangeStatus;
         /// <summary>
         /// Set the maximum temperature.
         /// </summary>
@@ -297,6 +301,11 @@ namespace resize
         {
             //Device Toggle
             bHidEnumeration = false;
+            // A download cut short here is not requested again from the device that is gone.
+            if (tmrConnectionTimeOut != null)
+            {
+                tmrConnectionTimeOut.Stop();
+            }
             // An opened record file stays on screen when the device goes away.
             if (!bDataFileOpened)
             {
@@ -569,7 +578,8 @@ namespace resize
             bConnectionSuccessful = true;
             tmrConnectionTimeOut = new System.Timers.Timer();
             // AutoReset is left at its default, so the request is resent every 5 s until the
-            // transfer completes and the timer is stopped.
+            // transfer completes and the timer is stopped. Each report received restarts the
+            // count, so only a transfer that stalls for 5 s is requested again.
             tmrConnectionTimeOut.Interval = 5000;
             tmrConnectionTimeOut.Elapsed += new ElapsedEventHandler(tmrConnectionTimeOut_Elapsed);
             tmrConnectionTimeOut.Start();
@@ -580,17 +590,17 @@ namespace resize
         /// </summary>
         private void tmrConnectionTimeOut_Elapsed(object sender, ElapsedEventArgs e)
         {
-            // Runs on a thread-pool thread, so the send and the progress reset are marshalled to
-            // the UI thread.
+            // Runs on a thread-pool thread, so the reset and the send are marshalled to the UI
+            // thread, where the reports are added to the list.
             byte[] btSendCommand = new byte[iHidPacketSize];
             btSendCommand[1] = 0x52;
-            // A timeout throws away whatever has arrived and restarts the whole transfer from the
-            // head packet.
-            listReceiveData.Clear();
-            iPacketIndex = 0;
-            iPacketOffset = 0;
             this.BeginInvoke((MethodInvoker)(() =>
             {
+                // A timeout throws away whatever has arrived and restarts the whole transfer from
+                // the head packet.
+                listReceiveData.Clear();
+                iPacketIndex = 0;
+                iPacketOffset = 0;
                 tsrprgTransmission.Value = 0;
                 usbHidDevice.SpecifiedDevice.SendData(btSendCommand);
             }));
@@ -630,6 +640,8 @@ namespace resize
                     // Reports are counted only after a valid head packet was seen. Value therefore
                     // counts packets including the head packet, matching iPacketNum.
                     iPacketIndex++;
+                    tmrConnectionTimeOut.Stop();
+                    tmrConnectionTimeOut.Start();
                 }
             }
             finally
@@ -809,7 +821,7 @@ namespace resize
                 GridColumnsInitialise();
                 // Closing the form can take the window away while the thread still posts to it;
                 // the thread then just ends.
-                Thread threadChangeStatus = new Thread(() =>
+                threadChangeStatus = new Thread(() =>
                 {
                     try
                     {
@@ -1001,13 +1013,20 @@ namespace resize
                         iStart++;
                         iPackCommandIndex = Packet[iHeadNum + (int)((iStart - 0x2000) / (uint)62), (int)((iStart - 0x2000) % 62) + 3];
                         iPackCommandIndex *= 256;
-                        // Readings are signed little-endian tenths of a degree. Bytes 0xFD, 0x00
-                        // give 253, shown as 25.3; bytes 0x83, 0xFF give -125, shown as -12.5.
+                        // Readings are signed little-endian tenths of a degree in the unit the
+                        // device records in. Bytes 0xFD, 0x00 give 253, shown as 25.3; bytes 0x83,
+                        // 0xFF give -125, shown as -12.5.
                         sTempValue = (short)(iPackCommandIndex + iPackCommandOffset);
                         double dTempData = Math.Round(sTempValue / 10.0, 1);
-                        // The second column is derived from the same raw value as value × 1.8 +
-                        // 32: raw 253 gives 25.3 and 77.5 (77.54 rounded).
+                        // The other unit's column is derived from the same raw value: Celsius raw
+                        // 253 gives 25.3 and 77.5 (77.54 rounded); Fahrenheit raw 770 gives 25.0
+                        // and 77.0.
                         double dTempData2 = Math.Round((sTempValue * 1.8 / 10.0) + 32, 1);
+                        if (bRawUnit)
+                        {
+                            dTempData2 = dTempData;
+                            dTempData = Math.Round((dTempData - 32) / (9.0 / 5.0), 1);
+                        }
                         iNo++;
                         DataRow dr = dtRecordGroup.NewRow();
                         dr[0] = iNo;
@@ -1050,10 +1069,12 @@ namespace resize
             // The field is reused here for a 3 s timer that clears hover tips. On the device path
             // the connection timer was stopped and disposed before the bar hid.
             tmrConnectionTimeOut = new System.Timers.Timer();
+            // Kept here too, since the field may hold another timer by the time the loop ends.
+            System.Timers.Timer tmrClearTip = tmrConnectionTimeOut;
             tmrConnectionTimeOut.Interval = 3000;
             tmrConnectionTimeOut.Elapsed += new ElapsedEventHandler(tmrConnectionTimeOut_ClearGhpObj);
             #region MyRegion
-            while (bSheetStatus)
+            while (bSheetStatus && (threadChangeStatus == Thread.CurrentThread))
             {
                 if (bMouseOnPoint)
                 {
@@ -1061,15 +1082,16 @@ namespace resize
                     // about 3 s on.
                     tmrConnectionTimeOut.Start();
                 }
+                // A group with no readings has no maximum or minimum; 0 stands in for both.
                 if (bRecordUnit == true)
                 {
-                    dCurrentMax = (double)dsRecordSet.Tables[iCurrentSheet].Compute("Max(" + "[Temp(ºF)])", null);
-                    dCurrentMin = (double)dsRecordSet.Tables[iCurrentSheet].Compute("Min(" + "[Temp(ºF)])", null);
+                    dCurrentMax = dsRecordSet.Tables[iCurrentSheet].Compute("Max(" + "[Temp(ºF)])", null) as double? ?? 0;
+                    dCurrentMin = dsRecordSet.Tables[iCurrentSheet].Compute("Min(" + "[Temp(ºF)])", null) as double? ?? 0;
                 }
                 else
                 {
-                    dCurrentMax = (double)dsRecordSet.Tables[iCurrentSheet].Compute("Max(" + "[Temp(ºC)])", null);
-                    dCurrentMin = (double)dsRecordSet.Tables[iCurrentSheet].Compute("Min(" + "[Temp(ºC)])", null);
+                    dCurrentMax = dsRecordSet.Tables[iCurrentSheet].Compute("Max(" + "[Temp(ºC)])", null) as double? ?? 0;
+                    dCurrentMin = dsRecordSet.Tables[iCurrentSheet].Compute("Min(" + "[Temp(ºC)])", null) as double? ?? 0;
                 }
                 // Built once; the delegate reads the fields each time it runs, so later passes
                 // show current values.
@@ -1125,10 +1147,12 @@ namespace resize
                     });
                 }
                 // Invoke waits for the UI thread, which paces this loop. The loop ends when
-                // bSheetStatus turns false (Stop, opening another file, closing the form).
+                // bSheetStatus turns false (Stop, closing the form) or when opening another file
+                // has started a newer status thread.
                 this.Invoke(LabelUpdate);
             }
             #endregion
+            tmrClearTip.Dispose();
 
             // Runs after the loop ends and puts the status bar back in its idle state.
             this.BeginInvoke((MethodInvoker)(() => //UI back to initial
@@ -1176,11 +1200,15 @@ namespace resize
         /// </summary>
         private void PaintCurve(Object p)
         {
+            // One paint at a time, since all of them fill the same point lists and pane. An
+            // exception here ends the program, so the lock needs no finally.
+            Monitor.Enter(o);
             this.BeginInvoke((MethodInvoker)(() =>
                     {
                         tsrprgTransmission.Visible = true;
-                        // The loop below sets Value to at most Rows.Count - 1.
-                        tsrprgTransmission.Maximum = (dsRecordSet.Tables[iCurrentSheet].Rows.Count) - 1;
+                        // The loop below sets Value to at most Rows.Count - 1; a group with no
+                        // readings leaves Maximum at 0, since it cannot be negative.
+                        tsrprgTransmission.Maximum = Math.Max(0, (dsRecordSet.Tables[iCurrentSheet].Rows.Count) - 1);
                         if (!bSearchSuccess)
                         {
                             dgvRecordGroup.ClearSelection();
@@ -1284,6 +1312,7 @@ namespace resize
                 }));
             // Lets StatusUpdate enable the next-group button again.
             bPaintProcess = false;
+            Monitor.Exit(o);
         }
 
         private void tsrbtnSwitch_Click(object sender, EventArgs e)
@@ -1809,7 +1838,7 @@ namespace resize
                 return;
             }
             // Ends the status thread of the data shown before, so it does not read tables being
-            // replaced.
+            // replaced; should the flag be set again first, it ends when the new thread starts.
             if (bSheetStatus)
             {
                 bSheetStatus = false;

@@ -51,6 +51,20 @@ namespace resize.Tests
         }
 
         [Fact]
+        public void UnpluggingDuringADownloadEndsItsRequests()
+        {
+            using (Session session = new Session(new byte[0]))
+            {
+                session.WaitFor(() => session.Status("tsrlblCurrentStatus") == "Ready");
+                session.Call("tsrbtnConnection_Click");
+                System.Timers.Timer timeout = session.Get<System.Timers.Timer>("tmrConnectionTimeOut");
+                File.Delete(session.MemoryPath);
+                session.WaitFor(() => session.Status("tsrlblCurrentStatus") == "No device detected");
+                Assert.False(timeout.Enabled);
+            }
+        }
+
+        [Fact]
         public void DownloadShowsTheFirstGroup()
         {
             using (Session session = new Session(Memory.Sample()))
@@ -69,6 +83,27 @@ namespace resize.Tests
                 Assert.Equal(-5.0, session.Pane.CurveList["Low Temperature Alarm"].Points[2].Y);
                 Assert.Contains("High Temperature Alarm: 30ºC", session.Get<TextObj>("txbThreshold").Text);
                 Assert.Empty(session.Messages);
+            }
+        }
+
+        [Fact]
+        public void DownloadLongerThanTheTimeoutIsNotRequestedAgain()
+        {
+            // The logger itself answers nothing; its three reports are handed in 3 s apart.
+            byte[] memory = Memory.Build(300, -50, 10, 0,
+                (new DateTime(2026, 12, 1, 8, 0, 0), 30, Enumerable.Range(200, 40).Select(i => (short)i).ToArray()));
+            using (Session session = new Session(new byte[0]))
+            {
+                session.WaitFor(() => session.Status("tsrlblCurrentStatus") == "Ready");
+                session.Call("tsrbtnConnection_Click");
+                for (int i = 0; i < memory.Length; i += 65)
+                {
+                    session.Pump(i == 0 ? 0 : 3000);
+                    session.Call("usbHidDevice_OnDataRecieved", null, new UsbLibrary.DataRecievedEventArgs(memory.Skip(i).Take(65).ToArray()));
+                }
+                session.WaitShown();
+                Assert.Equal(40, session.Grid.Rows.Count);
+                Assert.Equal(23.9, session.Grid.Rows[39].Cells[3].Value);
             }
         }
 
@@ -132,6 +167,13 @@ namespace resize.Tests
                 session.WaitShown();
                 session.WaitFor(() => session.Form.Text == "listed -- Data Logger-T");
                 Assert.Equal(21.5, session.Grid.Rows[0].Cells[3].Value);
+
+                // Opened again while shown: the new status thread takes over from the old one.
+                System.Threading.Thread before = session.Get<System.Threading.Thread>("threadChangeStatus");
+                session.Call("tvwFileList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
+                session.WaitShown();
+                session.WaitFor(() => !before.IsAlive);
+                Assert.True(session.Get<System.Threading.Thread>("threadChangeStatus").IsAlive);
                 File.Delete(Path.Combine(strRawPath, "listed.bribevik"));
             }
         }

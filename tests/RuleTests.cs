@@ -141,15 +141,54 @@ namespace resize.Tests
                 session.Download();
                 Assert.Equal("Tempearture Unit: Fahrenheit", session.Status("tsrlblCurrentStatus"));
                 Assert.True(session.Grid.Columns[4].Visible);
+                Assert.Equal(new object[] { 24.0, 75.2 }, session.Get<DataSet>("dsRecordSet").Tables[0].Rows[1].ItemArray.Skip(3));
                 session.Call("tsrlblCurrentStatus_Click");
                 Assert.Equal(25.0, session.Get<double>("dHighThresholdValue"));
                 Assert.Equal(-10.0, session.Get<double>("dLowThresholdValue"));
                 Assert.True(session.Grid.Columns[3].Visible);
                 session.WaitFor(() => session.Pane.YAxis.Title.Text == "Temperature(ºC)");
+                Assert.Equal(24.0, session.Pane.CurveList["Temperature Records"].Points[1].Y);
                 session.Call("tsrlblCurrentStatus_Click");
                 Assert.Equal(77.0, session.Get<double>("dHighThresholdValue"));
                 Assert.Equal(14.0, session.Get<double>("dLowThresholdValue"));
                 session.WaitFor(() => session.Pane.YAxis.Title.Text == "Temperature(ºF)");
+            }
+        }
+
+        [Fact]
+        public void UnitSwitchedTwiceWhilePaintingLeavesOneCurve()
+        {
+            short[] readings = Enumerable.Range(0, 100).Select(i => (short)(i * 3)).ToArray();
+            using (Session session = new Session(Memory.Build(300, -50, 10, 0, (new DateTime(2026, 12, 1), 30, readings))))
+            {
+                session.Download();
+                ToolStripProgressBar progress = session.Get<ToolStripProgressBar>("tsrprgTransmission");
+                session.Call("tsrlblCurrentStatus_Click");
+                session.Call("tsrlblCurrentStatus_Click");
+                session.WaitFor(() => progress.Visible);
+                session.WaitFor(() => !progress.Visible);
+                // The second paint waits for the first and then runs as long.
+                session.Pump(2000);
+                session.WaitFor(() => !progress.Visible);
+                Assert.Equal(readings.Select(reading => reading / 10.0),
+                    session.Get<ZedGraph.PointPairList>("pplTemperature").Select(point => point.Y));
+                Assert.Equal("Temperature(ºC)", session.Pane.YAxis.Title.Text);
+            }
+        }
+
+        [Fact]
+        public void AGroupWithNoReadingsIsShownEmpty()
+        {
+            using (Session session = new Session(Memory.Build(300, -50, 10, 0, Group(1), Group(2, 215, 220))))
+            {
+                session.Download();
+                Assert.Equal("Total Groups: 2", session.Status("tsrlblTotalSheet"));
+                Assert.Equal(0, session.Grid.Rows.Count);
+                Assert.Equal(0, session.Pane.CurveList["Temperature Records"].Points.Count);
+                session.Call("tsrbtnSwitch_Click");
+                session.WaitShown();
+                session.WaitFor(() => session.Status("tsrlblStatistic") == " Maximum: 22, Minimum: 21.5");
+                Assert.Equal(2, session.Pane.CurveList["Temperature Records"].Points.Count);
             }
         }
 
