@@ -1177,12 +1177,12 @@ namespace resize
         /// </summary>
         private void tmrConnectionTimeOut_ClearGhpObj(object sender, ElapsedEventArgs e)
         {
-            MethodInvoker Methoddlet = null;
+            MethodInvoker TipClear = null;
             if (bMouseOnPoint)
             {
-                if (Methoddlet == null)
+                if (TipClear == null)
                 {
-                    Methoddlet = new MethodInvoker(() =>
+                    TipClear = new MethodInvoker(() =>
                     {
                         // Tips are removed on the UI thread; the timer fires on a thread-pool
                         // thread.
@@ -1190,7 +1190,7 @@ namespace resize
                         zgcRecordCurve.Refresh();
                     });
                 }
-                this.BeginInvoke(Methoddlet);
+                this.BeginInvoke(TipClear);
                 // Cleared so later ticks do nothing until another tip is drawn.
                 bMouseOnPoint = false;
             }
@@ -1215,16 +1215,16 @@ namespace resize
                         }
                     }));
             GraphPane ghpPane = zgcRecordCurve.GraphPane;
-            string kmlnum = "No." + (iCurrentSheet + 1).ToString() + " Group Data";
-            ghpPane.Title.Text = "Temperature Record Curve" + "\r\n" + kmlnum;
+            string strGroupTitle = "No." + (iCurrentSheet + 1).ToString() + " Group Data";
+            ghpPane.Title.Text = "Temperature Record Curve" + "\r\n" + strGroupTitle;
             pplLowerLimit.Clear();
             pplUpperLimit.Clear();
             pplTemperature.Clear();
-            DataTable dtbempMessage = dsRecordSet.Tables[iCurrentSheet];
-            MethodInvoker ParepackStatus = null;
-            for (int i = 0; i < dtbempMessage.Rows.Count; i++)
+            DataTable dtbCurrentGroup = dsRecordSet.Tables[iCurrentSheet];
+            MethodInvoker ProgressUpdate = null;
+            for (int i = 0; i < dtbCurrentGroup.Rows.Count; i++)
             {
-                string temptime = dtbempMessage.Rows[i][1].ToString() + " " + dtbempMessage.Rows[i][2].ToString();
+                string temptime = dtbCurrentGroup.Rows[i][1].ToString() + " " + dtbCurrentGroup.Rows[i][2].ToString();
                 DateTime timeOfTemp = Convert.ToDateTime(temptime);
                 // XDate turns the time into a double, but with the DateAsOrdinal axis the n-th
                 // point is placed at position n.
@@ -1232,15 +1232,15 @@ namespace resize
                 double YAxis_Temperature;
                 if (bRecordUnit == true)
                 {
-                    YAxis_Temperature = (double)dtbempMessage.Rows[i][4];
+                    YAxis_Temperature = (double)dtbCurrentGroup.Rows[i][4];
                 }
                 else
                 {
-                    YAxis_Temperature = (double)dtbempMessage.Rows[i][3];
+                    YAxis_Temperature = (double)dtbCurrentGroup.Rows[i][3];
                 }
-                if (ParepackStatus == null)
+                if (ProgressUpdate == null)
                 {
-                    ParepackStatus = new MethodInvoker(() =>
+                    ProgressUpdate = new MethodInvoker(() =>
                     {
                         // The delegate is made once but captures the loop variable i, which a for
                         // loop shares across iterations. Invoke waits, so each call shows the
@@ -1248,7 +1248,7 @@ namespace resize
                         tsrprgTransmission.Value = i;
                     });
                 }
-                this.Invoke(ParepackStatus);
+                this.Invoke(ProgressUpdate);
                 // The alarm lines get one point per reading at the same X, so they span exactly
                 // the plotted records.
                 pplUpperLimit.Add(YAxis_Time, dHighThresholdValue);
@@ -1290,7 +1290,7 @@ namespace resize
             // all of them, and a step of N / 10 gives about ten labels: 300 rows give a step of
             // 30.
             ghpPane.XAxis.Scale.Min = 0;
-            ghpPane.XAxis.Scale.Max = dtbempMessage.Rows.Count; 
+            ghpPane.XAxis.Scale.Max = dtbCurrentGroup.Rows.Count; 
             ghpPane.XAxis.Scale.MajorStep = ghpPane.XAxis.Scale.Max / 10;
             ghpPane.GraphObjList.Add(txbThreshold);
 
@@ -1385,10 +1385,10 @@ namespace resize
             strTemFileName = DateTime.Now.Date.ToString("yyyyMMdd")
            + "_" + DateTime.Now.ToString("HHmmss") + ".mdb";
             strMdbFileName = strTemFileName;
-            Thread threaCsv2mdb = new Thread(Export2Access);
+            Thread threadExport2Access = new Thread(Export2Access);
             // Joined at once, so the handler waits for the export and the message follows it.
-            threaCsv2mdb.Start();
-            threaCsv2mdb.Join();
+            threadExport2Access.Start();
+            threadExport2Access.Join();
             MessageBox.Show("Download successfully!",
                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
