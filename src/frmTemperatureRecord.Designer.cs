@@ -805,7 +805,7 @@ namespace resize
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Data Logger-T";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmTemperatureRecord_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTemperatureRecord_FormClosing);
             this.tsrShortCut.ResumeLayout(false);
             this.tsrShortCut.PerformLayout();

@@ -29,9 +29,9 @@ namespace resize
         /// </summary>
         int iHidPacketSize = 0;
         /// <summary>
-        /// The syn of the UI and HID device; curve paints take it in turn.
+        /// Curve paints take it in turn.
         /// </summary>
-        static object o = new object();
+        static object objPaintLock = new object();
         /// <summary>
         /// Define the source path of original file.
         /// </summary>
@@ -332,7 +332,7 @@ namespace resize
         /// <summary>
         /// load form
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmTemperatureRecord_Load(object sender, EventArgs e)
         {
             UI_Initialise();
             DirectoryInfo dirSource = new DirectoryInfo(strRawPath);
@@ -924,7 +924,7 @@ namespace resize
                 }
                 iPacketIndex++;
             }
-            byte[,] temp = new byte[iSheetNum, 14];
+            byte[,] btGroupHeaders = new byte[iSheetNum, 14];
 
             byte i = 0;
             int j = 0;
@@ -944,7 +944,7 @@ namespace resize
                 {
                     for (; i < 14; i++)
                     {
-                        temp[j, i] = Packet[iPacketIndex, iPacketOffset + i + 2];
+                        btGroupHeaders[j, i] = Packet[iPacketIndex, iPacketOffset + i + 2];
                     }
                     j++;
                     i = 0;
@@ -962,7 +962,7 @@ namespace resize
             {
                 // Bytes 0 and 1 of each group header hold the group's index; a table is built only
                 // when it equals the slot position s.
-                if (s == temp[s, 0] + temp[s, 1] * 256)
+                if (s == btGroupHeaders[s, 0] + btGroupHeaders[s, 1] * 256)
                 {
                     dtRecordGroup = new DataTable();
                     dtRecordGroup.Columns.Add("No.", typeof(System.Int32));
@@ -973,25 +973,25 @@ namespace resize
                     // Header bytes 2 to 7 are year minus 2000, month, day, hour, minute and
                     // second. Bytes 8-9 are the period in seconds and bytes 10-13 the start
                     // address, all little-endian.
-                    DateTime dtTime = new DateTime(temp[s, 2] + 2000, temp[s, 3], temp[s, 4], temp[s, 5], temp[s, 6], temp[s, 7]);
+                    DateTime dtTime = new DateTime(btGroupHeaders[s, 2] + 2000, btGroupHeaders[s, 3], btGroupHeaders[s, 4], btGroupHeaders[s, 5], btGroupHeaders[s, 6], btGroupHeaders[s, 7]);
                     DateTime startTime = dtTime;
-                    int iPeriod = temp[s, 8] + temp[s, 9] * 256;
-                    uiStartAddress = temp[s, 10] + ((uint)temp[s, 11] << 8) + ((uint)temp[s, 12] << 16) +
-                        ((uint)temp[s, 13] << 24);
+                    int iPeriod = btGroupHeaders[s, 8] + btGroupHeaders[s, 9] * 256;
+                    uiStartAddress = btGroupHeaders[s, 10] + ((uint)btGroupHeaders[s, 11] << 8) + ((uint)btGroupHeaders[s, 12] << 16) +
+                        ((uint)btGroupHeaders[s, 13] << 24);
                     // A group ends where the next group starts; the last one ends at the stop
                     // address from the head packet.
                     if (s < (iSheetNum - 1))
                     {
-                        uiEndAddress = temp[s + 1, 10] + ((uint)temp[s + 1, 11] << 8) + ((uint)temp[s + 1, 12] << 16) +
-                            ((uint)temp[s + 1, 13] << 24);
+                        uiEndAddress = btGroupHeaders[s + 1, 10] + ((uint)btGroupHeaders[s + 1, 11] << 8) + ((uint)btGroupHeaders[s + 1, 12] << 16) +
+                            ((uint)btGroupHeaders[s + 1, 13] << 24);
                     }
                     else
                     {
                         uiEndAddress = uiStopAddress;
                     }
                     int iNo = 0;
-                    int iPackCommandOffset;
-                    int iPackCommandIndex;
+                    int iLowByte;
+                    int iHighByte;
                     short sTempValue;
                     for (uint iStart = uiStartAddress; iStart < uiEndAddress; iStart++)
                     {
@@ -1007,16 +1007,16 @@ namespace resize
                         // 62, and the column is the remainder plus 3, since the first three bytes
                         // of each record packet are not reading bytes. Address 0x2000 + 62 lands
                         // in packet iHeadNum + 1, column 3.
-                        iPackCommandOffset = Packet[iHeadNum + (int)((iStart - 0x2000) / (uint)62), (int)((iStart - 0x2000) % 62) + 3];
+                        iLowByte = Packet[iHeadNum + (int)((iStart - 0x2000) / (uint)62), (int)((iStart - 0x2000) % 62) + 3];
                         // The for header also increments iStart, so each reading takes two
                         // consecutive addresses: low byte first, then high byte.
                         iStart++;
-                        iPackCommandIndex = Packet[iHeadNum + (int)((iStart - 0x2000) / (uint)62), (int)((iStart - 0x2000) % 62) + 3];
-                        iPackCommandIndex *= 256;
+                        iHighByte = Packet[iHeadNum + (int)((iStart - 0x2000) / (uint)62), (int)((iStart - 0x2000) % 62) + 3];
+                        iHighByte *= 256;
                         // Readings are signed little-endian tenths of a degree in the unit the
                         // device records in. Bytes 0xFD, 0x00 give 253, shown as 25.3; bytes 0x83,
                         // 0xFF give -125, shown as -12.5.
-                        sTempValue = (short)(iPackCommandIndex + iPackCommandOffset);
+                        sTempValue = (short)(iHighByte + iLowByte);
                         double dTempData = Math.Round(sTempValue / 10.0, 1);
                         // The other unit's column is derived from the same raw value: Celsius raw
                         // 253 gives 25.3 and 77.5 (77.54 rounded); Fahrenheit raw 770 gives 25.0
@@ -1202,7 +1202,7 @@ namespace resize
         {
             // One paint at a time, since all of them fill the same point lists and pane. An
             // exception here ends the program, so the lock needs no finally.
-            Monitor.Enter(o);
+            Monitor.Enter(objPaintLock);
             this.BeginInvoke((MethodInvoker)(() =>
                     {
                         tsrprgTransmission.Visible = true;
@@ -1228,7 +1228,7 @@ namespace resize
                 DateTime timeOfTemp = Convert.ToDateTime(temptime);
                 // XDate turns the time into a double, but with the DateAsOrdinal axis the n-th
                 // point is placed at position n.
-                double YAxis_Time = new XDate(timeOfTemp);
+                double XAxis_Time = new XDate(timeOfTemp);
                 double YAxis_Temperature;
                 if (bRecordUnit == true)
                 {
@@ -1251,9 +1251,9 @@ namespace resize
                 this.Invoke(ProgressUpdate);
                 // The alarm lines get one point per reading at the same X, so they span exactly
                 // the plotted records.
-                pplUpperLimit.Add(YAxis_Time, dHighThresholdValue);
-                pplLowerLimit.Add(YAxis_Time, dLowThresholdValue);
-                pplTemperature.Add(YAxis_Time, YAxis_Temperature);
+                pplUpperLimit.Add(XAxis_Time, dHighThresholdValue);
+                pplLowerLimit.Add(XAxis_Time, dLowThresholdValue);
+                pplTemperature.Add(XAxis_Time, YAxis_Temperature);
             }
 
             #region Threshold tip
@@ -1312,7 +1312,7 @@ namespace resize
                 }));
             // Lets StatusUpdate enable the next-group button again.
             bPaintProcess = false;
-            Monitor.Exit(o);
+            Monitor.Exit(objPaintLock);
         }
 
         private void tsrbtnSwitch_Click(object sender, EventArgs e)
@@ -1399,13 +1399,13 @@ namespace resize
         private void Export2Access()
         {
             #region Create Database
-            ADOX.Catalog strDatabase = new Catalog();
+            ADOX.Catalog catDatabase = new Catalog();
             string strMDB = String.Format(
                  "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0}\\{1};\r\n" +
                  "                                   Jet OLEDB:Engine Type=5",
                  strMdbPath, strMdbFileName);
             // Engine Type 5 creates a Jet 4.0 format file.
-            strDatabase.Create(strMDB);
+            catDatabase.Create(strMDB);
             #endregion
 
             #region Export Sheets
@@ -1453,10 +1453,10 @@ namespace resize
                     // SELECT ... INTO creates a table named after the group from the text file,
                     // read through the Jet text driver; the header line written above supplies the
                     // field names.
-                    string strShell = string.Format("select * into [{0}] from " + "[Text;Database={1}].[{2}]",
+                    string strSql = string.Format("select * into [{0}] from " + "[Text;Database={1}].[{2}]",
                         dsRecordSet.Tables[i].TableName, strMdbPath, strTxtFileNameCode);
                     cmd.CommandType = CommandType.Text;
-                    cmd.CommandText = strShell;
+                    cmd.CommandText = strSql;
                     cmd.ExecuteNonQuery();
                     conn.Close();
                     conn.Dispose();
@@ -1482,8 +1482,8 @@ namespace resize
             {
                 // The catalog's connection and the catalog are COM objects; releasing them lets go
                 // of the new database file.
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(strDatabase.ActiveConnection);
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(strDatabase);
+                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(catDatabase.ActiveConnection);
+                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(catDatabase);
             }
 
             #endregion
@@ -1779,17 +1779,17 @@ namespace resize
             strFilePath = Path.Combine(strRawPath, strFileName);
             // FileMode.Create replaces a file of the same name, which a second save within the
             // same second produces.
-            FileStream fsHexFile = new FileStream(strFilePath, FileMode.Create);
-            StreamWriter swHexFile =
-                new StreamWriter(fsHexFile, System.Text.Encoding.Default);
+            FileStream fsRawFile = new FileStream(strFilePath, FileMode.Create);
+            StreamWriter swRawFile =
+                new StreamWriter(fsRawFile, System.Text.Encoding.Default);
 
             foreach (byte data in list2byteReceiveData)
             {
                 // Bytes are written as decimal text, each followed by a comma: 0x48, 0x02 become
                 // "72,2,".
-                swHexFile.Write(data.ToString() + ",");
+                swRawFile.Write(data.ToString() + ",");
             }
-            swHexFile.Close();
+            swRawFile.Close();
         }
         #endregion
 
