@@ -285,7 +285,7 @@ namespace resize
 
             // Every command buffer is sized to the device's output report length. btSendData must
             // exist before a configuration or clear command copies into it.
-            iHidPacketSize = ((HIDDevice)(usbHidDevice.SpecifiedDevice)).OutputReportLength;
+            iHidPacketSize = usbHidDevice.SpecifiedDevice.OutputReportLength;
             btSendData = new byte[iHidPacketSize];
         }
         /// <summary>
@@ -999,7 +999,7 @@ namespace resize
                         // 1) would fall beyond the last packet actually received, so a short
                         // transfer yields a shorter group instead of an index error.
                         if ((iStart < 0x2000) ||
-                            (iHeadNum + (long)((iStart + 1 - 0x2000) / (uint)62) >= iPacketNum))
+                            (iHeadNum + (iStart + 1 - 0x2000) / 62 >= iPacketNum))
                         {
                             break;
                         }
@@ -1007,11 +1007,11 @@ namespace resize
                         // 62, and the column is the remainder plus 3, since the first three bytes
                         // of each record packet are not reading bytes. Address 0x2000 + 62 lands
                         // in packet iHeadNum + 1, column 3.
-                        iLowByte = Packet[iHeadNum + (int)((iStart - 0x2000) / (uint)62), (int)((iStart - 0x2000) % 62) + 3];
+                        iLowByte = Packet[iHeadNum + (int)((iStart - 0x2000) / 62), (int)((iStart - 0x2000) % 62) + 3];
                         // The for header also increments iStart, so each reading takes two
                         // consecutive addresses: low byte first, then high byte.
                         iStart++;
-                        iHighByte = Packet[iHeadNum + (int)((iStart - 0x2000) / (uint)62), (int)((iStart - 0x2000) % 62) + 3];
+                        iHighByte = Packet[iHeadNum + (int)((iStart - 0x2000) / 62), (int)((iStart - 0x2000) % 62) + 3];
                         iHighByte *= 256;
                         // Readings are signed little-endian tenths of a degree in the unit the
                         // device records in. Bytes 0xFD, 0x00 give 253, shown as 25.3; bytes 0x83,
@@ -1085,13 +1085,13 @@ namespace resize
                 // A group with no readings has no maximum or minimum; 0 stands in for both.
                 if (bRecordUnit == true)
                 {
-                    dCurrentMax = dsRecordSet.Tables[iCurrentSheet].Compute("Max(" + "[Temp(ºF)])", null) as double? ?? 0;
-                    dCurrentMin = dsRecordSet.Tables[iCurrentSheet].Compute("Min(" + "[Temp(ºF)])", null) as double? ?? 0;
+                    dCurrentMax = dsRecordSet.Tables[iCurrentSheet].Compute("Max([Temp(ºF)])", null) as double? ?? 0;
+                    dCurrentMin = dsRecordSet.Tables[iCurrentSheet].Compute("Min([Temp(ºF)])", null) as double? ?? 0;
                 }
                 else
                 {
-                    dCurrentMax = dsRecordSet.Tables[iCurrentSheet].Compute("Max(" + "[Temp(ºC)])", null) as double? ?? 0;
-                    dCurrentMin = dsRecordSet.Tables[iCurrentSheet].Compute("Min(" + "[Temp(ºC)])", null) as double? ?? 0;
+                    dCurrentMax = dsRecordSet.Tables[iCurrentSheet].Compute("Max([Temp(ºC)])", null) as double? ?? 0;
+                    dCurrentMin = dsRecordSet.Tables[iCurrentSheet].Compute("Min([Temp(ºC)])", null) as double? ?? 0;
                 }
                 // Built once; the delegate reads the fields each time it runs, so later passes
                 // show current values.
@@ -1380,11 +1380,9 @@ namespace resize
             {
                 return;
             }
-            string strTemFileName;
             // File name from the current time to the second.
-            strTemFileName = DateTime.Now.Date.ToString("yyyyMMdd")
+            strMdbFileName = DateTime.Now.Date.ToString("yyyyMMdd")
            + "_" + DateTime.Now.ToString("HHmmss") + ".mdb";
-            strMdbFileName = strTemFileName;
             Thread threadExport2Access = new Thread(Export2Access);
             // Joined at once, so the handler waits for the export and the message follows it.
             threadExport2Access.Start();
@@ -1503,10 +1501,8 @@ namespace resize
             {
                 return;
             }
-            string strTemFileName;
-            strTemFileName = DateTime.Now.Date.ToString("yyyyMMdd")
+            strMdbFileName = DateTime.Now.Date.ToString("yyyyMMdd")
             + "_" + DateTime.Now.ToString("HHmmss") + ".txt";
-            strMdbFileName = strTemFileName;
             Thread threadExport = new Thread(Export2Excel);
             threadExport.Start();
             threadExport.Join();
@@ -1521,8 +1517,7 @@ namespace resize
         {
             try
             {
-                string strTxtFileName = strMdbFileName;
-                string strTxtPath = Path.Combine(strMdbPath, strTxtFileName);
+                string strTxtPath = Path.Combine(strMdbPath, strMdbFileName);
                 FileStream fs = new FileStream(strTxtPath, FileMode.Create);
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 int j = 0;
@@ -2047,9 +2042,9 @@ namespace resize
                 }
                 // These are the device's raw values in its own unit, not the converted display
                 // values.
-                dSetHighThreshold = (double)(sHighThresholdValue / 10.0);
+                dSetHighThreshold = sHighThresholdValue / 10.0;
                 txtHighAlarm.Text = dSetHighThreshold.ToString();
-                dSetLowThreshold = (double)(sLowThresholdValue / 10.0);
+                dSetLowThreshold = sLowThresholdValue / 10.0;
                 txtLowAlarm.Text = dSetLowThreshold.ToString();
                 usSetPeriod = usCurrentPeriod;
                 txtInterval.Text = usCurrentPeriod.ToString();
@@ -2453,11 +2448,11 @@ namespace resize
             tmpdata[14] = (byte)(dtConfiguration.Value.Second);
             if (cmbTemperature.SelectedIndex == 0)//Celsius
             {
-                tmpdata [15] = (byte)0;
+                tmpdata [15] = 0;
             }
             else if (cmbTemperature.SelectedIndex == 1)//Fahrenheit
             {
-                tmpdata[15] = (byte)1;
+                tmpdata[15] = 1;
             }
             // Kept for the echo comparison in ParsePacket0.
             tmpdata.CopyTo(btSendData, 0);
@@ -2501,10 +2496,10 @@ namespace resize
                 // shown unit differs: 77.0 °F gives (77.0 - 32) / 1.8 = 25.0 °C.
                 if (bRawUnit)
                 {
-                    dLowThresholdValue = (double)(sLowThresholdValue / 10.0);
+                    dLowThresholdValue = sLowThresholdValue / 10.0;
                     dLowThresholdValue = (dLowThresholdValue - 32) / (9.0 / 5.0);
                     dLowThresholdValue = Math.Round(dLowThresholdValue, 1);
-                    dHighThresholdValue = (double)(sHighThresholdValue / 10.0);
+                    dHighThresholdValue = sHighThresholdValue / 10.0;
                     dHighThresholdValue = (dHighThresholdValue - 32) / (9.0 / 5.0);
                     dHighThresholdValue = Math.Round(dHighThresholdValue, 1);
                 }
@@ -2526,10 +2521,10 @@ namespace resize
                 else
                 {
                     // Celsius to Fahrenheit: 25.0 gives 25.0 × 1.8 + 32 = 77.0.
-                    dLowThresholdValue = (double)(sLowThresholdValue / 10.0);
+                    dLowThresholdValue = sLowThresholdValue / 10.0;
                     dLowThresholdValue = dLowThresholdValue * (9.0 / 5.0) + 32;
                     dLowThresholdValue = Math.Round(dLowThresholdValue, 1);
-                    dHighThresholdValue = (double)(sHighThresholdValue / 10.0);
+                    dHighThresholdValue = sHighThresholdValue / 10.0;
                     dHighThresholdValue = dHighThresholdValue * (9.0 / 5.0) + 32;
                     dHighThresholdValue = Math.Round(dHighThresholdValue, 1);
                 }
